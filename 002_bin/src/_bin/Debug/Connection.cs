@@ -1,0 +1,1 @@
+internal enum Connection {none, Ethernet, CAN, serial}

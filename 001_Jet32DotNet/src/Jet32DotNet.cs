@@ -172,6 +172,7 @@ namespace Solnolia.Jet32DotNet
             /* Controller type detected with JetAny type during connect/scan function */
             eJet32JetAnySTX = 0xFD, // Detected with controller type eJet32JetAny
             eJet32JetAny = 0xFE,    // Detected with "any" connect type in Jet32ConnectEx or controller type from Solnolia scan
+            JET32_PROTOCOL_REMOTE = 0xFC, // Remote connection (CatchError's "Remote Connection")
 
             /* Unknown controller type, can happen with any of Jet32JetXXX types */
             eJet32JetUnknown = 0xFF,

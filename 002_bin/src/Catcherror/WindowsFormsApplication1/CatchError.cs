@@ -329,7 +329,7 @@ namespace WindowsFormsApplication1
                     if (chkSystemData.Checked)
                     {
                         // File 1 - Error History Register
-                        string fileName = "System_" + archName.Substring(archName.LastIndexOf("\\") + 1) + ".csv";
+                        string fileName = "System_" + Path.GetFileName(archName) + ".csv";
                         var zippedFile = archive.CreateEntry(fileName, CompressionLevel.Optimal);
                         using (var streamSystem = zippedFile.Open())
                         {
@@ -343,7 +343,7 @@ namespace WindowsFormsApplication1
                     if (chkEthercatInfo.Checked)
                     { 
                         // File 2 - Ethercat Error Register
-                        string fileName = "Ethercat_" + archName.Substring(archName.LastIndexOf("\\") + 1) + ".csv";
+                        string fileName = "Ethercat_" + Path.GetFileName(archName) + ".csv";
                         var zippedFile = archive.CreateEntry(fileName, CompressionLevel.Optimal);
                         using (var streamEthercat = zippedFile.Open())
                         {
@@ -357,7 +357,7 @@ namespace WindowsFormsApplication1
                     if (chkAdditionalReg.Checked)
                     { 
                         // File Additional Kategorie
-                        string fileName = "ECAT-Kategories_" + archName.Substring(archName.LastIndexOf("\\") + 1) + ".csv";
+                        string fileName = "ECAT-Kategories_" + Path.GetFileName(archName) + ".csv";
                         var zippedFile = archive.CreateEntry(fileName, CompressionLevel.Optimal);
                         using (var streamEthercat = zippedFile.Open())
                         {
@@ -371,7 +371,7 @@ namespace WindowsFormsApplication1
                     if (chkLevel2Crash.Checked)
                     {
                         // File level 2 crash buffer
-                        string fileName2 = "Level2CrashData_" + archName.Substring(archName.LastIndexOf("\\") + 1) + ".csv";
+                        string fileName2 = "Level2CrashData_" + Path.GetFileName(archName) + ".csv";
                         var archivedFile2 = archive.CreateEntry(fileName2, CompressionLevel.Optimal);
                         using (var streamLevel2 = archivedFile2.Open())
                         {
@@ -385,7 +385,7 @@ namespace WindowsFormsApplication1
                     if (chkNetwork.Checked)
                     {
                         // File Network Register
-                        string fileName = "Miscellaneous_" + archName.Substring(archName.LastIndexOf("\\") + 1) + ".csv";
+                        string fileName = "Miscellaneous_" + Path.GetFileName(archName) + ".csv";
                         var zippedFile = archive.CreateEntry(fileName, CompressionLevel.Optimal);
                         using (var streamNetwork = zippedFile.Open())
                         {
@@ -539,6 +539,8 @@ namespace WindowsFormsApplication1
             lblStepSaveErrorFile.Text = "3. File or Mail";
             get_errors.Visible = true;
             clear_errors.Visible = true;
+            get_errors.Enabled = true;
+            clear_errors.Enabled = true;
             textBox2.Visible = true;
             label9.Visible = true;
             chkLevel2Crash.Visible = true;
@@ -719,7 +721,7 @@ namespace WindowsFormsApplication1
         {
             foreach(var pair in AdditionalKategoriesDict)
             {
-                if (pair.Key >= 200008 && pair.Key <= 2000011)
+                if (pair.Key >= 200008 && pair.Key <= 200011)
                 {
                     AdditionalKategoriesDictView[pair.Key] = getInfoPerBit((int)pair.Key, pair.Value);
                 }
@@ -1705,7 +1707,7 @@ namespace WindowsFormsApplication1
             //get Interface choosen
             if (Connectionselected == Connection.serial)
             {
-                param.jet32Interface = Solnolia.Jet32DotNet.Jet32.JET32INTERFACEDotNet.JET32_INTERFACE_SERIAL;
+                param.jet32Interface = Solnolia.Jet32DotNet.Jet32.JET32INTERFACEDotNet.eJet32Serial;
                 int nComPort;
                 int.TryParse(textBox4.Text, out nComPort);
                 //variable declarations for Baudrate
@@ -1716,7 +1718,7 @@ namespace WindowsFormsApplication1
                 uiBaudrate = uiBaudrate;
 
                 param.nInterfaceNo = nComPort;
-                param.nControllerType = Convert.ToInt32(Solnolia.Jet32DotNet.Jet32.JET32CONTROLLERTYPEDotNet.JET32_PROTOCOL_AUTODETECT);
+                param.nControllerType = Convert.ToInt32(Solnolia.Jet32DotNet.Jet32.JET32CONTROLLERTYPEDotNet.eJet32JetAny);
                 param.connectParam.dwBaudrate = uiBaudrate;
                 param.connectParam.dwTimeout = 0;   // not implemented yet
                 param.connectParam.bForceOldProtocol = Convert.ToInt32(false);
@@ -1730,7 +1732,7 @@ namespace WindowsFormsApplication1
                           + this.textBoxIP2.Text + "." + this.textBoxIP3.Text;
 
                 ControllerIp = ip;
-                param.jet32Interface = Solnolia.Jet32DotNet.Jet32.JET32INTERFACEDotNet.JET32_INTERFACE_TCPIP;
+                param.jet32Interface = Solnolia.Jet32DotNet.Jet32.JET32INTERFACEDotNet.eJet32JetIP;
                 param.bUseTcpIp = Convert.ToInt32(true);
                 uint ulIPAddress = 0;
                 Solnolia.Jet32DotNet.Jet32.Jet32ConvertIPAddressW(ip, ref ulIPAddress);
@@ -1742,18 +1744,18 @@ namespace WindowsFormsApplication1
                 }
                 else
                 {
-                    param.nControllerType = Convert.ToInt32(Solnolia.Jet32DotNet.Jet32.JET32CONTROLLERTYPEDotNet.JET32_PROTOCOL_AUTODETECT);
+                    param.nControllerType = Convert.ToInt32(Solnolia.Jet32DotNet.Jet32.JET32CONTROLLERTYPEDotNet.eJet32JetAny);
                 }
  
                 param.connectParam.dwTimeout = 0;   // not implemented yet
             }
             else if (Connectionselected == Connection.CAN)
             {
-                param.jet32Interface = Solnolia.Jet32DotNet.Jet32.JET32INTERFACEDotNet.JET32_INTERFACE_CAN;
+                param.jet32Interface = Solnolia.Jet32DotNet.Jet32.JET32INTERFACEDotNet.eJet32JetCAN;
                 param.nCanDeviceIdx = 1;        // pcan usb
                 param.nCanInterfaceIdx = 1;     // m_nCanInterfaceIdx set in property sheet
                 byte.TryParse(textBox1.Text, out param.byCanNodeId);
-                param.nControllerType = Convert.ToInt32(Solnolia.Jet32DotNet.Jet32.JET32CONTROLLERTYPEDotNet.JET32_PROTOCOL_AUTODETECT);
+                param.nControllerType = Convert.ToInt32(Solnolia.Jet32DotNet.Jet32.JET32CONTROLLERTYPEDotNet.eJet32JetAny);
                 uint a = 250;
                 switch (comboBox2.Text)
                 {
@@ -1967,7 +1969,7 @@ namespace WindowsFormsApplication1
             if (tabCtrl.SelectedIndex == 1)
             {
                 EtherCatInfoCtrl.Visible = !EtherCatInfoCtrl.Visible;
-                dataGridViewECatKategorie.Visible = !dataGridViewECatKategorie.Visible;
+                dataGridViewEthercat.Visible = !dataGridViewEthercat.Visible;
             }
             if (EtherCatInfoCtrl.Visible) 
             {

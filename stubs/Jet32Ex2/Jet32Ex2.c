@@ -7,6 +7,7 @@
  * JET32EX2_CONTROLLERS, named after its address (the IP address for Ethernet, the COM port number for
  * serial, the node id for CAN). Its lines are "type <JET32CONTROLLERTYPEDotNet id>", "<register> <value>"
  * and "persistent|nonpersistent|ethercat <values...>" (the three error histories); '#' starts a comment.
+ * An optional "baudrate <bits/s>" line makes it answer only a connection at that baud rate.
  * Its files live in the folder "<address>.files" beside it. A controller once loaded keeps its state for
  * the life of the process. A call returns 1 on success and 0 on failure, leaving its code for Jet32GetLastError.
  */
@@ -149,6 +150,7 @@ typedef struct
     int32_t *history[3]; /* persistent, non-persistent, EtherCAT */
     int nHistory[3];
     uint16_t timeout;
+    uint32_t baudrate;
 } CONTROLLER;
 
 static const struct { int type; const char *name; } controllerNames[] =
@@ -336,6 +338,10 @@ static CONTROLLER *loadController(const char *address)
         {
             ctrl->type = (int)strtol(value, NULL, 0);
         }
+        else if (strcmp(token, "baudrate") == 0 && value)
+        {
+            ctrl->baudrate = (uint32_t)strtoul(value, NULL, 0);
+        }
         else if (h >= 0)
         {
             for (; value && value[0] != '#'; value = strtok(NULL, " \t\r\n"))
@@ -441,6 +447,10 @@ int Jet32ConnectExW(INTERFACEPARAMW *lpInterfaceParam, int *lphInterface, CONNEC
     if (!ctrl)
     {
         return 0;
+    }
+    if (ctrl->baudrate && ctrl->baudrate != lpInterfaceParam->connectParam.dwBaudrate)
+    {
+        return fail(JET32ERR_NO_CONTROLLER);
     }
     *lphInterface = (int)(ctrl - controllers) + 1;
     lpResult->idController = ctrl->type;

@@ -126,7 +126,7 @@ namespace CatchError.Tests
 
                 ui.Click("CAN");
                 ui.Get<TextBox>("textBox1").Text = "2";
-                ui.Click("get_errors");
+                ui.Click("get_errors"); // node 2 answers only at 250000 baud, the default "250k"
                 Assert.Equal("JC-360", ui.Get<TextBox>("textBox2").Text);
                 Assert.Equal(30, ui.Grid("dataGridViewSystem").Rows.Count);
                 Assert.Equal(0, ui.Grid("dataGridViewEthercat").Rows.Count);

@@ -34,7 +34,7 @@ public class Jet32CanFunc
 
     [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32RegisterExternalCanDriver")]
     public static extern int Jet32RegisterExternalCanDriver(ref int lpnCanHardwareID,
-                                                             JETCANCBDotNet stjetcancb, ref int lpnErrorCode);
+                                                             ref JETCANCBDotNet stjetcancb, ref int lpnErrorCode);
 
     ///     \brief             Establish a new connection with the CAN hardware.
     ///

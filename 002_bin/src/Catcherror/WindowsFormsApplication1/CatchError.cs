@@ -1756,7 +1756,7 @@ namespace WindowsFormsApplication1
                 param.nCanInterfaceIdx = 1;     // m_nCanInterfaceIdx set in property sheet
                 byte.TryParse(textBox1.Text, out param.byCanNodeId);
                 param.nControllerType = Convert.ToInt32(Solnolia.Jet32DotNet.Jet32.JET32CONTROLLERTYPEDotNet.eJet32JetAny);
-                uint a = 250;
+                uint a = 250000;
                 switch (comboBox2.Text)
                 {
                     case "10k":
@@ -1772,7 +1772,7 @@ namespace WindowsFormsApplication1
                         a = 125000;
                         break;
                     case "250k":
-                        a = 250;
+                        a = 250000;
                         break;
                     case "500k":
                         a = 500000;
@@ -1781,7 +1781,7 @@ namespace WindowsFormsApplication1
                         a = 1000000;
                         break;
                     default:
-                        a = 250;
+                        a = 250000;
                         break;
                 }
                 param.connectParam.dwBaudrate = a;

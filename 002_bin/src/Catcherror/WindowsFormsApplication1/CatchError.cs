@@ -1756,7 +1756,7 @@ namespace WindowsFormsApplication1
                 param.nCanInterfaceIdx = 1;     // m_nCanInterfaceIdx set in property sheet
                 byte.TryParse(textBox1.Text, out param.byCanNodeId);
                 param.nControllerType = Convert.ToInt32(Solnolia.Jet32DotNet.Jet32.JET32CONTROLLERTYPEDotNet.eJet32JetAny);
-                uint a = 250000;
+                uint a = 250;
                 switch (comboBox2.Text)
                 {
                     case "10k":

@@ -137,6 +137,7 @@ namespace CatchError.Tests
             string outbox = Path.Combine(Path.GetTempPath(), "Outlook-outbox");
             Directory.CreateDirectory(outbox);
             var before = Directory.GetDirectories(outbox);
+            string[] log;
             using (var ui = new Ui())
             {
                 var address = ui.Get<TextBox>("txtMailAdress");
@@ -149,11 +150,13 @@ namespace CatchError.Tests
                 var note = Ui.Answer("Ok");
                 ui.Click("btnSendMail");
                 Assert.Equal("Zusatzinformationen", note.Caption);
+                log = ui.Log;
             }
             string mail = Directory.GetDirectories(outbox).Except(before).Single();
             Assert.Contains("To: max.mustermann@bucherautomation.com", File.ReadAllText(Path.Combine(mail, "mail.txt")));
             Assert.Contains("Subject: Error History JC-440MC", File.ReadAllText(Path.Combine(mail, "mail.txt")));
             string zip = Directory.GetFiles(mail, "ErrorHistory_JC-440MC_127.0.0.1_1_*.zip").Single();
+            Assert.Contains("Saved Zip-File:" + Path.GetTempPath() + Path.GetFileName(zip), log);
             using (var archive = new ZipArchive(File.OpenRead(zip)))
             {
                 Assert.Equal(6, archive.Entries.Count);

@@ -425,7 +425,7 @@ namespace WindowsFormsApplication1
             email.Body = "--Automated generated mail--\r\n\r\n- attachment Error History \r\n\r\n " + additionalMailTxt;
             createZip(outfileName);
             email.Attachments.Add(@outfileName+".zip", Type.Missing, Type.Missing, Type.Missing);
-            addListBoxInfo("Saved Zip-File:" + outfileName2 + ".zip");
+            addListBoxInfo("Saved Zip-File:" + outfileName + ".zip");
             email.Importance = Outlook.OlImportance.olImportanceHigh;
             email.Display(false);
             email.Send();

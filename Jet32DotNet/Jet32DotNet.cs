@@ -1141,15 +1141,15 @@ namespace Solnolia.Jet32DotNet
 
             if (lLocalFilesCount > 0)
             {
-                int lAnzahl = Convert.ToInt32(arrFileNames[0].dwStructSize);
-                listFileNames.lpFileNameArray = Marshal.AllocHGlobal(listFileNames.nNoOfFiles * lAnzahl);
+                int lStructSize = Convert.ToInt32(arrFileNames[0].dwStructSize);
+                listFileNames.lpFileNameArray = Marshal.AllocHGlobal(listFileNames.nNoOfFiles * lStructSize);
                 Int64 lIntPtr = ((IntPtr)listFileNames.lpFileNameArray).ToInt64();
 
                 for (int i = 0; i < listFileNames.nNoOfFiles; i++)
                 {
                     IntPtr ptr = new IntPtr(lIntPtr);
                     Marshal.StructureToPtr(arrFileNames[i], ptr, false);
-                    lIntPtr += lAnzahl;
+                    lIntPtr += lStructSize;
                 }
             }
             else
@@ -1239,15 +1239,15 @@ namespace Solnolia.Jet32DotNet
 
             if (lLocalFilesCount > 0)
             {
-                int lAnzahl = Convert.ToInt32(arrFileNames[0].dwStructSize);
-                listFileNames.lpFileNameArray = Marshal.AllocHGlobal(listFileNames.nNoOfFiles * lAnzahl);
+                int lStructSize = Convert.ToInt32(arrFileNames[0].dwStructSize);
+                listFileNames.lpFileNameArray = Marshal.AllocHGlobal(listFileNames.nNoOfFiles * lStructSize);
                 Int64 lIntPtr = ((IntPtr)listFileNames.lpFileNameArray).ToInt64();
 
                 for (int i = 0; i < listFileNames.nNoOfFiles; i++)
                 {
                     IntPtr ptr = new IntPtr(lIntPtr);
                     Marshal.StructureToPtr(arrFileNames[i], ptr, false);
-                    lIntPtr += lAnzahl;
+                    lIntPtr += lStructSize;
                 }
             }
             else

@@ -202,7 +202,7 @@ namespace WindowsFormsApplication1
         private int[] ReadErrors = new int[100000];
 
         //**********************************************************************************
-        // Consstructors
+        // Constructors
         //**********************************************************************************
         List<List<NetworkDescription>> NetworkLists;
 
@@ -304,8 +304,8 @@ namespace WindowsFormsApplication1
                     String version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
                     if (true)
                     {
-                        String faken = "Info.txt";
-                        var zippedFile = archive.CreateEntry(faken, CompressionLevel.Optimal);
+                        String fileName = "Info.txt";
+                        var zippedFile = archive.CreateEntry(fileName, CompressionLevel.Optimal);
                         using (var streamInfo = zippedFile.Open())
                         {
                             using (StreamWriter writerInfo = new StreamWriter(streamInfo))
@@ -717,7 +717,7 @@ namespace WindowsFormsApplication1
             dataGridViewEthercat.DataSource = EthercatErrorsDict.ToArray();
         }
 
-        private void UpdateAddtionalData()
+        private void UpdateAdditionalData()
         {
             foreach(var pair in AdditionalKategoriesDict)
             {
@@ -775,7 +775,7 @@ namespace WindowsFormsApplication1
                 setTimeOut(hInterface);
                 addListBoxInfo("Established connection to controller");
 
-                // The second element of 'paramConnectInfo' is switflyt "idController" (idController = 0 idModule = 0)
+                // The second element of 'paramConnectInfo' is the "idController" (idController = 0 idModule = 0)
                 System.Text.StringBuilder sbs = new System.Text.StringBuilder();
                 Solnolia.Jet32DotNet.Jet32.Jet32GetNoOfControllersLoaded();
                 Solnolia.Jet32DotNet.Jet32.Jet32GetControllerName(paramConnectInfo.idController, sbs);
@@ -854,12 +854,12 @@ namespace WindowsFormsApplication1
                 if (chkLevel2Crash.Checked)
                 {
                     Level2CrashRegisterDict.Clear();
-                    int nlengt = textBox2.Text.Contains("JC-36") ? 199 : 999;
+                    int nLength = textBox2.Text.Contains("JC-36") ? 199 : 999;
                     progressBar1.Minimum = 0;
-                    progressBar1.Maximum = nlengt;
-                    bool ret = GetRegisterBlock(ref hInterface, ref Level2CrashRegisterDict, 989000, (uint)(989000 + nlengt));
-                    addListBoxInfo(ret ? "GetRegister " + GetUnifiedString(989000) + " - " + GetUnifiedString((uint)(989000 + nlengt)) + " \t Level 2 Data, successfully read"
-                        : "Error Reading Register " + GetUnifiedString(989000) + " - " + GetUnifiedString((uint)(989000 + nlengt)) + " \t Level 2 Data!",ret);
+                    progressBar1.Maximum = nLength;
+                    bool ret = GetRegisterBlock(ref hInterface, ref Level2CrashRegisterDict, 989000, (uint)(989000 + nLength));
+                    addListBoxInfo(ret ? "GetRegister " + GetUnifiedString(989000) + " - " + GetUnifiedString((uint)(989000 + nLength)) + " \t Level 2 Data, successfully read"
+                        : "Error Reading Register " + GetUnifiedString(989000) + " - " + GetUnifiedString((uint)(989000 + nLength)) + " \t Level 2 Data!",ret);
                 }
                 if (chkNetwork.Checked)
                 {
@@ -903,7 +903,7 @@ namespace WindowsFormsApplication1
             progressBar1.Value = 2;
             if (chkAdditionalReg.Checked)
             {
-                UpdateAddtionalData();
+                UpdateAdditionalData();
             }
             progressBar1.Value = 3;
             if (chkLevel2Crash.Checked)
@@ -1065,11 +1065,11 @@ namespace WindowsFormsApplication1
 
             uint start = NetRegisters.First().register;
             uint end = NetRegisters.Last().register;
-            uint lengt = (uint)((end-start)>0 ? (int)(end - start)+1 : 1);
+            uint length = (uint)((end-start)>0 ? (int)(end - start)+1 : 1);
             progressBar1.Minimum = 0;
-            progressBar1.Maximum = (int)lengt;
-            uint ncount = lengt / 64;
-            int index = (int)lengt % 64;
+            progressBar1.Maximum = (int)length;
+            uint ncount = length / 64;
+            int index = (int)length % 64;
             uint i = 0;
             for (i = 0; i < ncount; i++)
             {
@@ -1244,7 +1244,7 @@ namespace WindowsFormsApplication1
             Solnolia.Jet32DotNet.Jet32.Jet32GetRegister(hInterface, 380004, ref NumberOfErrorEntries);
             progressBar1.Maximum = nCountEntries = 
                 NumberOfErrorEntries = ((entryStatus & 0x02) == 2) ? NumberOfErrorEntries : numberOfNew;
-            int fulReadBlocks = NumberOfErrorEntries / 64;
+            int fullReadBlocks = NumberOfErrorEntries / 64;
             int rest = NumberOfErrorEntries % 64;
 
             int[] vals = new int[64];
@@ -1254,7 +1254,7 @@ namespace WindowsFormsApplication1
             if (NumberOfErrors != 0)
             {
                 // Read full blocks of 64 Units
-                for (i = 0; i < fulReadBlocks; i++)
+                for (i = 0; i < fullReadBlocks; i++)
                 {
                     Solnolia.Jet32DotNet.Jet32.Jet32SetRegisterEx(hInterface, ErrorRegister, Convert.ToInt32(false), 0, i);
                     if (Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterBlockEx(hInterface, 64, 1, ErrorRegister + 1, 0, 0, ref vals[0])))
@@ -1334,8 +1334,8 @@ namespace WindowsFormsApplication1
             }
             if (chkLevel2Crash.Checked)
             {
-                int nlengt = textBox2.Text.Contains("JC-36") ? 200 : 1000;
-                addListBoxInfo("Level2Data         Register: " + GetUnifiedString(989000) + " - " + GetUnifiedString((uint)(989000 + nlengt)));
+                int nLength = textBox2.Text.Contains("JC-36") ? 200 : 1000;
+                addListBoxInfo("Level2Data         Register: " + GetUnifiedString(989000) + " - " + GetUnifiedString((uint)(989000 + nLength)));
             }
             if (chkNetwork.Checked)
             {
@@ -1609,7 +1609,7 @@ namespace WindowsFormsApplication1
                 textBox2.Visible = true;
                 textBox2.Text = sbs.ToString();
                 AdditionalKategoriesDict.Clear();
-                GetControlerHistoryMode(hInterface);
+                GetControllerHistoryMode(hInterface);
                 GetRegisterBlock(ref hInterface, ref AdditionalKategoriesDict, 100500, 100500);
                 GetRegisterBlock(ref hInterface, ref AdditionalKategoriesDict, 100701, 100712);
                 GetRegisterBlock(ref hInterface, ref AdditionalKategoriesDict, 100613, 100614);
@@ -1626,7 +1626,7 @@ namespace WindowsFormsApplication1
 
         }
 
-        private void GetControlerHistoryMode(int hInterface)
+        private void GetControllerHistoryMode(int hInterface)
         {
             int entryStatus = 0;
             Solnolia.Jet32DotNet.Jet32.Jet32GetRegister(hInterface, 380000, ref entryStatus);
@@ -1756,35 +1756,35 @@ namespace WindowsFormsApplication1
                 param.nCanInterfaceIdx = 1;     // m_nCanInterfaceIdx set in property sheet
                 byte.TryParse(textBox1.Text, out param.byCanNodeId);
                 param.nControllerType = Convert.ToInt32(Solnolia.Jet32DotNet.Jet32.JET32CONTROLLERTYPEDotNet.eJet32JetAny);
-                uint a = 250;
+                uint baudrate = 250;
                 switch (comboBox2.Text)
                 {
                     case "10k":
-                        a = 10000;
+                        baudrate = 10000;
                         break;
                     case "20k":
-                        a = 20000;
+                        baudrate = 20000;
                         break;
                     case "50k":
-                        a = 50000;
+                        baudrate = 50000;
                         break;
                     case "125k":
-                        a = 125000;
+                        baudrate = 125000;
                         break;
                     case "250k":
-                        a = 250000;
+                        baudrate = 250000;
                         break;
                     case "500k":
-                        a = 500000;
+                        baudrate = 500000;
                         break;
                     case "1000k":
-                        a = 1000000;
+                        baudrate = 1000000;
                         break;
                     default:
-                        a = 250000;
+                        baudrate = 250000;
                         break;
                 }
-                param.connectParam.dwBaudrate = a;
+                param.connectParam.dwBaudrate = baudrate;
                 param.connectParam.dwTimeout = 0;   // not implemented yet
             }
             else
@@ -1854,7 +1854,7 @@ namespace WindowsFormsApplication1
         }
 
         public string EtherCatInfo {get;set;}
-        public static byte[] ConvertUIntListToByteArray(List<int> ethercatErrors)
+        public static byte[] ConvertIntListToByteArray(List<int> ethercatErrors)
         {
             if (ethercatErrors == null)
                 throw new ArgumentNullException("ethercatErrors");
@@ -1873,7 +1873,7 @@ namespace WindowsFormsApplication1
         public string getEtherCatInfoText()
         {
             EtherCatInfo = "";
-            byte[] idBytes = ConvertUIntListToByteArray(EthercatErrorsDict.Values.ToList());
+            byte[] idBytes = ConvertIntListToByteArray(EthercatErrorsDict.Values.ToList());
             bool firstDateRead = true;
             DateTime systemDate = DateTime.Now;
             if (SystemErrorsDict.Count > 8)
@@ -2103,7 +2103,7 @@ namespace WindowsFormsApplication1
                 AdditionalKategoriesDict[k] = values[1];
 
             }
-            UpdateAddtionalData();
+            UpdateAdditionalData();
             GetSerialNumber(false);
         }
 
@@ -2149,29 +2149,29 @@ namespace WindowsFormsApplication1
                 {
                     foreach (var entry in archive.Entries)
                     {
-                        var nme = entry.Name;
-                        Console.WriteLine(nme);
-                        if (nme.Contains("Info"))
+                        var name = entry.Name;
+                        Console.WriteLine(name);
+                        if (name.Contains("Info"))
                         {
                             readSystemInfo(entry);
                         }
-                        if (nme.Contains("System"))
+                        if (name.Contains("System"))
                         {
                             readSystemErrors(entry);
                         }
-                        if (nme.Contains("Ethercat"))
+                        if (name.Contains("Ethercat"))
                         {
                             readEthercatInfo(entry);
                         }
-                        if (nme.Contains("ECAT"))
+                        if (name.Contains("ECAT"))
                         {
                             readAdditional(entry);
                         }
-                        if (nme.Contains("Level2CrashData"))
+                        if (name.Contains("Level2CrashData"))
                         {
                             readLevel2Data(entry);
                         }
-                        if (nme.Contains("Miscellaneous") || nme.Contains("Network"))
+                        if (name.Contains("Miscellaneous") || name.Contains("Network"))
                         {
                             readNetwork(entry);
                         }
@@ -2246,11 +2246,11 @@ namespace WindowsFormsApplication1
             private void CheckEcatMenuVisibility()
             {
             bool IP = Connectionselected == Connection.Ethernet;
-            bool enable = IsAllTextBoxesNumeric(textBoxIP0) && IsAllTextBoxesNumeric(textBoxIP1) && IsAllTextBoxesNumeric(textBoxIP2) && IsAllTextBoxesNumeric(textBoxIP3);
+            bool enable = IsIPAddressPart(textBoxIP0) && IsIPAddressPart(textBoxIP1) && IsIPAddressPart(textBoxIP2) && IsIPAddressPart(textBoxIP3);
             ecatToolStripMenuItem.Visible = IP && enable;
         }
 
-        private bool IsAllTextBoxesNumeric(TextBox textBox)
+        private bool IsIPAddressPart(TextBox textBox)
         {
             if (string.IsNullOrEmpty(textBox.Text))
                 return false;

@@ -1113,7 +1113,7 @@ namespace Solnolia.Jet32DotNet
             {
                 listFileNames.nNoOfFiles = lRemFilesCount;
             }
-            listFileNames.lpFileNameArray = (IntPtr)0;
+            listFileNames.lpFileNameArray = IntPtr.Zero;
 
             FILETOTRANSERWDotNet[] arrFileNames = new FILETOTRANSERWDotNet[listFileNames.nNoOfFiles];
 
@@ -1143,7 +1143,7 @@ namespace Solnolia.Jet32DotNet
             {
                 int lStructSize = Convert.ToInt32(arrFileNames[0].dwStructSize);
                 listFileNames.lpFileNameArray = Marshal.AllocHGlobal(listFileNames.nNoOfFiles * lStructSize);
-                Int64 lIntPtr = ((IntPtr)listFileNames.lpFileNameArray).ToInt64();
+                Int64 lIntPtr = listFileNames.lpFileNameArray.ToInt64();
 
                 for (int i = 0; i < listFileNames.nNoOfFiles; i++)
                 {
@@ -1211,7 +1211,7 @@ namespace Solnolia.Jet32DotNet
             {
                 listFileNames.nNoOfFiles = lRemFilesCount;
             }
-            listFileNames.lpFileNameArray = (IntPtr)0;
+            listFileNames.lpFileNameArray = IntPtr.Zero;
 
             FILETOTRANSERWDotNet[] arrFileNames = new FILETOTRANSERWDotNet[listFileNames.nNoOfFiles];
 
@@ -1241,7 +1241,7 @@ namespace Solnolia.Jet32DotNet
             {
                 int lStructSize = Convert.ToInt32(arrFileNames[0].dwStructSize);
                 listFileNames.lpFileNameArray = Marshal.AllocHGlobal(listFileNames.nNoOfFiles * lStructSize);
-                Int64 lIntPtr = ((IntPtr)listFileNames.lpFileNameArray).ToInt64();
+                Int64 lIntPtr = listFileNames.lpFileNameArray.ToInt64();
 
                 for (int i = 0; i < listFileNames.nNoOfFiles; i++)
                 {

@@ -302,7 +302,6 @@ namespace WindowsFormsApplication1
                 using (var archive = new ZipArchive(zipFile, ZipArchiveMode.Update))
                 {
                     String version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-                    if (true)
                     {
                         String fileName = "Info.txt";
                         var zippedFile = archive.CreateEntry(fileName, CompressionLevel.Optimal);
@@ -311,7 +310,7 @@ namespace WindowsFormsApplication1
                             using (StreamWriter writerInfo = new StreamWriter(streamInfo))
                             {
                                 writerInfo.WriteLine("Tool=CatchError_" + version);
-                                String deviceId = (SystemErrorsDict.Count() > 16) ? String.Format("{0}.{1}.{2}.{3}_{4}", SystemErrorsDict[12], SystemErrorsDict[13], SystemErrorsDict[14], SystemErrorsDict[15], SystemErrorsDict[16]) : ""; ;
+                                String deviceId = (SystemErrorsDict.Count() > 16) ? String.Format("{0}.{1}.{2}.{3}_{4}", SystemErrorsDict[12], SystemErrorsDict[13], SystemErrorsDict[14], SystemErrorsDict[15], SystemErrorsDict[16]) : "";
                                 writerInfo.WriteLine("Device=" + textBox2.Text + " " + deviceId);
                                 writerInfo.WriteLine("Controller_Ip=" + ControllerIp);
                                 writerInfo.WriteLine("Controller_Serial_Number=" + ControllerSerialNb);
@@ -404,11 +403,8 @@ namespace WindowsFormsApplication1
         private void SendEmail()
         {
             String timeStamp = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss");
-            String deviceId = (SystemErrorsDict.Count() > 16) ? String.Format("{0}.{1}.{2}.{3}_{4}", SystemErrorsDict[12], SystemErrorsDict[13], SystemErrorsDict[14], SystemErrorsDict[15], SystemErrorsDict[16]) : ""; ;
+            String deviceId = (SystemErrorsDict.Count() > 16) ? String.Format("{0}.{1}.{2}.{3}_{4}", SystemErrorsDict[12], SystemErrorsDict[13], SystemErrorsDict[14], SystemErrorsDict[15], SystemErrorsDict[16]) : "";
             String outfileName = System.IO.Path.GetTempPath() + @"ErrorHistory_" + textBox2.Text + "_" + deviceId + "_" + timeStamp;
-            int idx = outfileName.LastIndexOf(@"\");
-            string parOutfileName = outfileName.Substring(0, idx + 1);
-            String outfileName2 = parOutfileName + "Level2CrashData_" + outfileName.Substring(outfileName.LastIndexOf(@"\") + 1);
 
             Outlook.Application application = new Outlook.Application();
             if (application == null)
@@ -608,7 +604,7 @@ namespace WindowsFormsApplication1
                 }
                 i += (uint)(paramCount + 2);
             }
-            entryList = entryDict.Values.ToList().OrderByDescending(e => e.Count).ToList();
+            entryList = entryDict.Values.OrderByDescending(e => e.Count).ToList();
             dataGridViewSystem.DataSource = entryList.ToArray();
             _systemGridSortColumn = string.Empty;
             _systemGridSortOrder = SortOrder.None;
@@ -740,15 +736,12 @@ namespace WindowsFormsApplication1
 
         private void UpdateNetworkData()
         {
-            var t = NetworkList.Select(x => new { x.register, x.strvalue, x.description }).ToList();
-            dataGridViewNetwork.DataSource = t;
+            dataGridViewNetwork.DataSource = NetworkList.Select(x => new { x.register, x.strvalue, x.description }).ToList();
         }
 
         private string GetUnifiedString(uint num) 
         {
-            string numStr = String.Format("{0}", num);
-            int n = 9;
-            return numStr.PadLeft(n,'0');
+            return num.ToString().PadLeft(9, '0');
         }
 
         /// <summary>
@@ -988,7 +981,7 @@ namespace WindowsFormsApplication1
             int index = 0;
             foreach (var e in NetRegisters)
             {
-                if (Convert.ToBoolean(Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterEx(hInterface, e.register, 0, 0, ref val))))
+                if (Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterEx(hInterface, e.register, 0, 0, ref val)))
                 {
                     e.strvalue = val.ToString();
                     if (progressBar1.Maximum >= index + 1)
@@ -1014,7 +1007,7 @@ namespace WindowsFormsApplication1
             int val = 0;
             for (uint i = start; i < end + 1; i++)
             {
-                if (Convert.ToBoolean(Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterEx(hInterface, i, 0, 0, ref val))))
+                if (Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterEx(hInterface, i, 0, 0, ref val)))
                 {
                     Registers[i] = val;
                     if (progressBar1.Maximum >= i)
@@ -1040,7 +1033,7 @@ namespace WindowsFormsApplication1
             int val = 0;
             for (uint i = start; i < end + 1; i++)
             {
-                if (Convert.ToBoolean(Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterEx(hInterface, i, 0, 0, ref val))))
+                if (Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterEx(hInterface, i, 0, 0, ref val)))
                 {
                     Registers[i] = val.ToString();
                     if (progressBar1.Maximum >= i)
@@ -1073,7 +1066,7 @@ namespace WindowsFormsApplication1
             uint i = 0;
             for (i = 0; i < ncount; i++)
             {
-                if (Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterBlockEx(hInterface, 64, 1, (uint)(start + i * 64), 0, 0, ref vals[0])))
+                if (Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterBlockEx(hInterface, 64, 1, start + i * 64, 0, 0, ref vals[0])))
                 {
                     for (uint k = 0; k < 64; k++)
                     {
@@ -1088,11 +1081,11 @@ namespace WindowsFormsApplication1
                 }
                 else
                 {
-                    addErrorEntry((uint)(start + i * 64));
+                    addErrorEntry(start + i * 64);
                     ret = false;
                 }
             }
-            if (Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterBlockEx(hInterface, index, 1, (uint)(start + ncount * 64), 0, 0, ref vals[0])))
+            if (Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterBlockEx(hInterface, index, 1, start + ncount * 64, 0, 0, ref vals[0])))
             {
                 for (uint k = 0; k < index; k++)
                 {
@@ -1107,7 +1100,7 @@ namespace WindowsFormsApplication1
             }
             else
             {
-                addErrorEntry((uint)(start + 64 * ncount));
+                addErrorEntry(start + 64 * ncount);
                 ret = false;
             }
             return ret;
@@ -1121,18 +1114,18 @@ namespace WindowsFormsApplication1
             progressBar1.Maximum = (int)length;
             uint ncount = length / 64;
             int index = (int)length % 64;
-            uint startCount = (uint)(start + ncount * 64);
+            uint startCount = start + ncount * 64;
             int[] vals = new int[64];
             uint i = 0;
             for (i = 0; i < ncount; i++)
             {
-                if (Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterBlockEx(hInterface, 64, 1, (uint)(start + i * 64), 0, 0, ref vals[0])))
+                if (Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterBlockEx(hInterface, 64, 1, start + i * 64, 0, 0, ref vals[0])))
                 {
                     for (uint k = 0; k < 64; k++)
                     {
                         uint index2 = (start + k + i * 64);
                         Registers[index2] = vals[k];
-                        uint j = (uint)(index2 - start);
+                        uint j = index2 - start;
                         if (progressBar1.Maximum >= j)
                         {
                             progressBar1.Value = (int)j;
@@ -1142,7 +1135,7 @@ namespace WindowsFormsApplication1
                 }
                 else
                 {
-                    addErrorEntry((uint)(start + i * 64));
+                    addErrorEntry(start + i * 64);
                     ret = false;
                 }
             }
@@ -1150,7 +1143,7 @@ namespace WindowsFormsApplication1
             {
                 for (uint k = 0; k < index; k++)
                 {
-                    Registers[(uint)(startCount + k)] = vals[k];
+                    Registers[startCount + k] = vals[k];
                     if (progressBar1.Maximum >= startCount + k)
                     {
                         progressBar1.Value = (int)(startCount + k);
@@ -1173,13 +1166,13 @@ namespace WindowsFormsApplication1
             progressBar1.Maximum = (int)length;
             uint ncount = length / 64;
             int index = (int)length % 64;
-            uint startCount = (uint)(start + ncount * 64);
+            uint startCount = start + ncount * 64;
 
             int[] vals = new int[64];
             uint i = 0;
             for (i = 0; i < ncount; i++)
             {
-                if(Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterBlockEx(hInterface, 64, 1, (uint)(start + i * 64), 0, 0, ref vals[0])))
+                if(Convert.ToBoolean(Solnolia.Jet32DotNet.Jet32.Jet32GetRegisterBlockEx(hInterface, 64, 1, start + i * 64, 0, 0, ref vals[0])))
                 {
                     for (uint k = 0; k < 64; k++)
                     {
@@ -1195,7 +1188,7 @@ namespace WindowsFormsApplication1
                 }
                 else
                 {
-                    addErrorEntry((uint)(start + i*64));
+                    addErrorEntry(start + i * 64);
                     ret = false;
                 }
             }
@@ -1203,7 +1196,7 @@ namespace WindowsFormsApplication1
             {
                 for (uint k = 0; k < index; k++)
                 {
-                    Registers[(uint)(startCount + k)] = vals[k].ToString();
+                    Registers[startCount + k] = vals[k].ToString();
                     if (progressBar1.Maximum >= startCount+k)
                     {
                         progressBar1.Value = (int)(startCount + k);
@@ -1432,7 +1425,7 @@ namespace WindowsFormsApplication1
                 System.Windows.Forms.MessageBox.Show("No Entries availabele.", "Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            String deviceId = (SystemErrorsDict.Count() > 16) ? String.Format("{0}.{1}.{2}.{3}_{4}", SystemErrorsDict[12], SystemErrorsDict[13], SystemErrorsDict[14], SystemErrorsDict[15], SystemErrorsDict[16]) : ""; ;
+            String deviceId = (SystemErrorsDict.Count() > 16) ? String.Format("{0}.{1}.{2}.{3}_{4}", SystemErrorsDict[12], SystemErrorsDict[13], SystemErrorsDict[14], SystemErrorsDict[15], SystemErrorsDict[16]) : "";
             using (SaveFileDialog saveFileDialog = new SaveFileDialog())
             {
                 saveFileDialog.InitialDirectory = ".";
@@ -1477,7 +1470,7 @@ namespace WindowsFormsApplication1
             saveFileDialog.InitialDirectory = ".";
             saveFileDialog.Filter = "Compressed File (*.zip)|*.zip|All Files (*.*)|*.*";
             saveFileDialog.FilterIndex = 1;
-            String deviceId = (SystemErrorsDict.Count() > 16) ? String.Format("{0}.{1}.{2}.{3}_{4}", SystemErrorsDict[12], SystemErrorsDict[13], SystemErrorsDict[14], SystemErrorsDict[15], SystemErrorsDict[16]) : ""; ;
+            String deviceId = (SystemErrorsDict.Count() > 16) ? String.Format("{0}.{1}.{2}.{3}_{4}", SystemErrorsDict[12], SystemErrorsDict[13], SystemErrorsDict[14], SystemErrorsDict[15], SystemErrorsDict[16]) : "";
             saveFileDialog.FileName = textBox2.Text + "_" + deviceId + "_CatchError_" +
                                     System.DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss");
             saveFileDialog.RestoreDirectory = true;
@@ -1685,7 +1678,7 @@ namespace WindowsFormsApplication1
                 }
                 Cursor.Current = Cursors.Arrow;
                 Solnolia.Jet32DotNet.Jet32.Jet32Disconnect(hInterface);
-                return (waitCount>39)? false : true;
+                return waitCount <= 39;
             }
             else
             {
@@ -1714,17 +1707,12 @@ namespace WindowsFormsApplication1
                 UInt32 uiBaudrate;
                 //Convert modified textbox String to property uint32
                 UInt32.TryParse(comboBox3.Text, out uiBaudrate);
-                //Add property to variable
-                uiBaudrate = uiBaudrate;
 
                 param.nInterfaceNo = nComPort;
                 param.nControllerType = Convert.ToInt32(Solnolia.Jet32DotNet.Jet32.JET32CONTROLLERTYPEDotNet.eJet32JetAny);
                 param.connectParam.dwBaudrate = uiBaudrate;
                 param.connectParam.dwTimeout = 0;   // not implemented yet
                 param.connectParam.bForceOldProtocol = Convert.ToInt32(false);
-
-                Solnolia.Jet32DotNet.Jet32.CONNECTINFODotNet paramConnectInfo = new Solnolia.Jet32DotNet.Jet32.CONNECTINFODotNet();
-                paramConnectInfo.dwSize = (uint)Marshal.SizeOf(paramConnectInfo);
             }
             else if (Connectionselected == Connection.Ethernet)
             {
@@ -1734,10 +1722,7 @@ namespace WindowsFormsApplication1
                 ControllerIp = ip;
                 param.jet32Interface = Solnolia.Jet32DotNet.Jet32.JET32INTERFACEDotNet.eJet32JetIP;
                 param.bUseTcpIp = Convert.ToInt32(true);
-                uint ulIPAddress = 0;
-                Solnolia.Jet32DotNet.Jet32.Jet32ConvertIPAddressW(ip, ref ulIPAddress);
-
-                param.ulIPAddress = ulIPAddress;
+                Solnolia.Jet32DotNet.Jet32.Jet32ConvertIPAddressW(ip, ref param.ulIPAddress);
                 if (chkRemoteAccess.Checked)
                 {
                     param.nControllerType = Convert.ToInt32(Solnolia.Jet32DotNet.Jet32.JET32CONTROLLERTYPEDotNet.JET32_PROTOCOL_REMOTE);
@@ -1756,7 +1741,7 @@ namespace WindowsFormsApplication1
                 param.nCanInterfaceIdx = 1;     // m_nCanInterfaceIdx set in property sheet
                 byte.TryParse(textBox1.Text, out param.byCanNodeId);
                 param.nControllerType = Convert.ToInt32(Solnolia.Jet32DotNet.Jet32.JET32CONTROLLERTYPEDotNet.eJet32JetAny);
-                uint baudrate = 250;
+                uint baudrate;
                 switch (comboBox2.Text)
                 {
                     case "10k":
@@ -1891,8 +1876,7 @@ namespace WindowsFormsApplication1
                 }
                 catch (Exception ex) 
                 {
-                    string test = ex.ToString();
-                    listBox1.Items.Add("Error ECAT Info Create DateTime " + test);
+                    listBox1.Items.Add("Error ECAT Info Create DateTime " + ex);
                 }
 
             }

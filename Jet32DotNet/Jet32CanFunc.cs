@@ -32,7 +32,7 @@ public class Jet32CanFunc
     ///                         information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
     ///
 
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32RegisterExternalCanDriver")]
+    [DllImport(szDllImportName, EntryPoint = "Jet32RegisterExternalCanDriver")]
     public static extern int Jet32RegisterExternalCanDriver(ref int lpnCanHardwareID,
                                                              ref JETCANCBDotNet stjetcancb, ref int lpnErrorCode);
 
@@ -53,7 +53,7 @@ public class Jet32CanFunc
     ///
 
 
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32InitCanHardware")]
+    [DllImport(szDllImportName, EntryPoint = "Jet32InitCanHardware")]
     public static extern int Jet32InitCanHardware(int nCanHardware, int nBaudrate, uint dwIOPort, ushort wInterrupt,
                                                   ref ushort lpwCookie, ref uint lpnRefCnt);
 
@@ -71,7 +71,7 @@ public class Jet32CanFunc
     ///                         the method of Jet32Ex class \ref JetGetLastErrorCode().
     ///
 
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32ReleaseCanHardware")]
+    [DllImport(szDllImportName, EntryPoint = "Jet32ReleaseCanHardware")]
     public static extern int Jet32ReleaseCanHardware(ushort wCookie, ref uint lpnRefCnt);
 
     ///     \brief              Downloads an OSW file to the NodeBlock.
@@ -88,7 +88,7 @@ public class Jet32CanFunc
     ///                         otherwise -1. Use \ref Jet32GetLastErrorCode() for detailed error information.
     ///
 
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32JEDwriteOSW", CharSet = CharSet.Unicode)]
+    [DllImport(szDllImportName, EntryPoint = "Jet32JEDwriteOSW", CharSet = CharSet.Unicode)]
     public static extern int Jet32JEDwriteOSW(ushort wCookie, byte byNodeID, string lpszFileName,
                                               DownloadProgressCallbackProc lpfnProgress);
 
@@ -105,7 +105,7 @@ public class Jet32CanFunc
     ///     \remark             In case of the RT library using you must take in the account overload propertries of the CAN bus.
     ///
 
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32JEDStopNode")]
+    [DllImport(szDllImportName, EntryPoint = "Jet32JEDStopNode")]
     public static extern int Jet32JEDStopNode(ushort wCookie, byte byNodeID);
 
     ///     \brief              Stops any open CANopen downloads of JED and OSW.
@@ -121,7 +121,7 @@ public class Jet32CanFunc
     ///     \remark             In case of the RT library using you must take in the account overload propertries of the CAN bus.
     ///
 
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32JEDAbortNode")]
+    [DllImport(szDllImportName, EntryPoint = "Jet32JEDAbortNode")]
     public static extern int Jet32JEDAbortNode(ushort wCookie, byte byNodeID);
 
     ///     \brief              You can use this function to download all possible IFM modules to the NodeBlock.
@@ -147,11 +147,11 @@ public class Jet32CanFunc
     ///     \remarks            The option \ref OPT_NO_RESET can be used if master and target displays are identical. In this case
     ///                         just the configurations of the NodeBlock-Crossways modules will be written into the target NodeBlock.
 
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32IFMwriteW", CharSet = CharSet.Unicode)]
+    [DllImport(szDllImportName, EntryPoint = "Jet32IFMwriteW", CharSet = CharSet.Unicode)]
     public static extern int Jet32IFMwriteW(ushort wCookie, byte byNodeID, string lpszFileName, int iOption,
                                             DownloadProgressCallbackProc pfnProgress);
 
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32IFMcommand")]
+    [DllImport(szDllImportName, EntryPoint = "Jet32IFMcommand")]
     public static extern int Jet32IFMcommand(ushort wCookie, byte byNodeID, int iCommand, int iOption, IntPtr lpbyBuffer, uint ulDatalength);
 
     ///     \brief              Abort any open IFM or IFMS downloads with the NodeBlock.
@@ -164,15 +164,15 @@ public class Jet32CanFunc
     ///     \return             The function returns a non-negative value on success otherwise -1. Use
     ///                         \ref Jet32GetLastErrorCode() for detailed error information.
 
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32IFMAbortNode")]
+    [DllImport(szDllImportName, EntryPoint = "Jet32IFMAbortNode")]
     public static extern int Jet32IFMAbortNode(ushort wCookie, byte byNodeID);
 
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32IFMreadW", CharSet = CharSet.Unicode)]
+    [DllImport(szDllImportName, EntryPoint = "Jet32IFMreadW", CharSet = CharSet.Unicode)]
     public static extern int Jet32IFMreadW(ushort wCookie, byte byNodeID, string lpszFileName, int iType, int iOption, DownloadProgressCallbackProc pfnProgress);
 
 
 
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32CanReadSDO")]
+    [DllImport(szDllImportName, EntryPoint = "Jet32CanReadSDO")]
     public static extern int Jet32CanReadSDO(ushort wHardwareCookie, byte byNodeID, ushort wIndex,
                                              byte bySubindex, int iDatatype, uint ulDataLen,
                                              ref byte pData, int nRepeat);
@@ -190,7 +190,7 @@ public class Jet32CanFunc
     /// 			resend the data.
     /// \return             The function returns positive values on success, otherwise -1. Use
     /// 			\ref Jet32GetLastErrorCode() for detailed error information.
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32CanWriteSDO")]
+    [DllImport(szDllImportName, EntryPoint = "Jet32CanWriteSDO")]
     public static extern int Jet32CanWriteSDO(ushort wHardwareCookie, byte byNodeID, ushort wIndex, byte bySubindex, int iDatatype, uint ulDataLen, ref byte pData, int nRepeat);
 
 

@@ -296,7 +296,7 @@ public class Jet32Services
 	///     \return      If the function succeeds, the return value is non-zero. To get extended error
 	///                  information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32GetFreeServiceId")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32GetFreeServiceId")]
 	public static extern int Jet32GetFreeServiceId(ref int lpnServiceId);
 
 
@@ -321,7 +321,7 @@ public class Jet32Services
 	///
 	/// \see       \ref GetFreeServiceId(), \ref ReleaseServiceId(), \ref AddService()
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32AddServiceW", CharSet = CharSet.Unicode)]
+	[DllImport(szDllImportName, EntryPoint = "Jet32AddServiceW", CharSet = CharSet.Unicode)]
 	public static extern int Jet32AddService(int nServiceId, JET32SERVICETYPEDotNet typeService,
 		                         ref Jet32.INTERFACEPARAMWDotNet lpInterfaceParam, uint dwReconnectInterval);
 
@@ -336,7 +336,7 @@ public class Jet32Services
 	///                         information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 	///
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32RemoveService")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32RemoveService")]
 	public static extern int Jet32RemoveService(int nServiceId);
 
 
@@ -361,7 +361,7 @@ public class Jet32Services
 	///
 	///   \see         \ref AddService(), \ref GetFreeServiceId(), \ref SetEvent()
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32AddGroup")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32AddGroup")]
 	public static extern int Jet32AddGroup(int nServiceId, int nGroupId, int nReqUpdateTime, int bActive);
 
 
@@ -387,7 +387,7 @@ public class Jet32Services
 	///                               information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 	///
 	/// \see               \ref AddService(), \ref GetFreeServiceId(), \ref SetEvent()
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32AddGroupStrW", CharSet = CharSet.Unicode)]
+	[DllImport(szDllImportName, EntryPoint = "Jet32AddGroupStrW", CharSet = CharSet.Unicode)]
 	public static extern int Jet32AddGroupStr(int nServiceId, string lpszGroup, int nReqUpdateTime, int bActive, ref int lpnGroupId);
 
 
@@ -399,10 +399,10 @@ public class Jet32Services
 	///                         information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 	///
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32RemoveGroup")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32RemoveGroup")]
 	public static extern int Jet32RemoveGroup(int nGroupId);
     
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32RemoveGroupStrW", CharSet = CharSet.Unicode)]
+    [DllImport(szDllImportName, EntryPoint = "Jet32RemoveGroupStrW", CharSet = CharSet.Unicode)]
 	public static extern int Jet32RemoveGroupStrW(int nServiceId, string lpszGroup, ref int lpnGroupId);
 
 
@@ -434,7 +434,7 @@ public class Jet32Services
 	///  \return                         If the function succeeds, the return value is non-zero. To get extended error
 	///                                  information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 	///
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32AddItemStrW", CharSet = CharSet.Unicode)]
+	[DllImport(szDllImportName, EntryPoint = "Jet32AddItemStrW", CharSet = CharSet.Unicode)]
     public static extern int Jet32AddItemStr(int nServiceId, string lpszGroup, string lpszItem, int nClientHandle, ref JET32CTRLDESTDotNet lpctrlDest, int bActive, ref int lpnGroupId);
 
 
@@ -457,7 +457,7 @@ public class Jet32Services
 	///     \return                         If the function succeeds, the return value is non-zero. To get extended error
 	///                                     information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32AddItem")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32AddItem")]
 	public static extern int Jet32AddItem(int nGroupId, int nItemId, ref JET32CTRLDESTDotNet lpctrlDest, int bActive);
 	
 
@@ -469,7 +469,7 @@ public class Jet32Services
 	///   \return         If the function succeeds, the return value is non-zero. To get extended error
 	///                   information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32RemoveItem")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32RemoveItem")]
 	public static extern int Jet32RemoveItem(int nItemId);
 
 
@@ -482,7 +482,7 @@ public class Jet32Services
 	///   \return       If the function succeeds, the return value is non-zero. To get extended error
 	///                 information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 ///
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32RemoveItemStrW", CharSet = CharSet.Unicode)]
+    [DllImport(szDllImportName, EntryPoint = "Jet32RemoveItemStrW", CharSet = CharSet.Unicode)]
     public static extern int Jet32RemoveItemStr(int nServiceId, string lpszItem, ref int lpnItemId);
 
 
@@ -496,7 +496,7 @@ public class Jet32Services
 	///
 	///   \return       If the function succeeds, the return value is non-zero. To get extended error
 	///                 information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32SetEvent", CallingConvention = CallingConvention.StdCall)]
+	[DllImport(szDllImportName, EntryPoint = "Jet32SetEvent", CallingConvention = CallingConvention.StdCall)]
 	public static extern int Jet32SetEvent(Jet32EventCallbackProc lpfnEventCallbackProc, IntPtr lpParam, ref uint lpdwCookie);
 
 
@@ -507,7 +507,7 @@ public class Jet32Services
 	///     \return         If the function succeeds, the return value is non-zero. To get extended error
 	///                     information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32KillEvent")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32KillEvent")]
 	public static extern int Jet32KillEvent(uint dwCookie);
 
 
@@ -520,7 +520,7 @@ public class Jet32Services
 	///
 	///     \return         If the function succeeds, the return value is non-zero. To get extended error
 	///                     information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
-    [DllImport("Jet32Ex2.dll", EntryPoint = "Jet32ItemChangeSTXVariableAddressStrW", CharSet = CharSet.Unicode)]
+    [DllImport(szDllImportName, EntryPoint = "Jet32ItemChangeSTXVariableAddressStrW", CharSet = CharSet.Unicode)]
     public static extern int Jet32ItemChangeSTXVariableAddressStr(int nServiceId, string lpszItem, uint dwNewAddress);
 
 
@@ -533,7 +533,7 @@ public class Jet32Services
 	///                    information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 	///
 	
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32GetWordFromVariant")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32GetWordFromVariant")]
 	public static extern int Jet32GetWordFromVariant(IntPtr lpvValue, ref ushort lpwValue);
 
 
@@ -547,7 +547,7 @@ public class Jet32Services
 	///
 	///
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32GetLongFromVariant")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32GetLongFromVariant")]
 	public static extern int Jet32GetLongFromVariant(IntPtr lpvValue, ref int lplValue);
 
 
@@ -561,7 +561,7 @@ public class Jet32Services
 	///
 	///
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32GetFloatFromVariant")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32GetFloatFromVariant")]
 	public static extern int Jet32GetFloatFromVariant(IntPtr lpvValue, ref float lpfValue);
 
 
@@ -575,7 +575,7 @@ public class Jet32Services
 	///
 	///
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32GetBoolFromVariant")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32GetBoolFromVariant")]
 	public static extern int Jet32GetBoolFromVariant(IntPtr lpvValue, ref int lpbStatus);
 
 
@@ -588,7 +588,7 @@ public class Jet32Services
 	///                         information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 	///
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32GetDoubleFromVariant")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32GetDoubleFromVariant")]
 	public static extern int Jet32GetDoubleFromVariant(IntPtr lpvValue, ref double lpdbValue);
 
 
@@ -604,7 +604,7 @@ public class Jet32Services
 	///
 	///
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32GetStringFromVariantEx2W", CharSet = CharSet.Unicode)]
+	[DllImport(szDllImportName, EntryPoint = "Jet32GetStringFromVariantEx2W", CharSet = CharSet.Unicode)]
 	public static extern int Jet32GetStringFromVariantEx2(int nServiceId, IntPtr lpvValue, StringBuilder lpszText, int nMaxLen);
 
 
@@ -619,7 +619,7 @@ public class Jet32Services
 	///
 	///
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32GetLongArrayFromVariant")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32GetLongArrayFromVariant")]
 	public static extern int Jet32GetLongArrayFromVariant(IntPtr lpvValue, ref int lplValues, int nSize);
 
 
@@ -634,7 +634,7 @@ public class Jet32Services
 	///                  information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32GetServiceLCID")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32GetServiceLCID")]
 	public static extern int Jet32GetServiceLCID(int nServiceId, ref uint pnLCID);
 
     
@@ -650,7 +650,7 @@ public class Jet32Services
     ///     \return         If the function succeeds, the return value is non-zero. To get extended error
     ///                     information, call the method of Jet32Ex class \ref JetGetLastErrorCode().
 
-	[DllImport("Jet32Ex2.dll", EntryPoint = "Jet32SetServiceLCID")]
+	[DllImport(szDllImportName, EntryPoint = "Jet32SetServiceLCID")]
 	public static extern int Jet32SetServiceLCID(int nServiceId, uint nLCID);
 #endregion
 

@@ -203,7 +203,7 @@ public class Jet32CanFunc
     public const UInt32 dwJetCanStatusWarning = 0x01;   // Overload Bit set, but no error.
     public const UInt32 dwJetCanStatusErrorPassive = 0x02;   // Error Passive
     public const UInt32 dwJetCanStatusBusOff = 0x04;   // Bus-Off
-    public const UInt32 dwJetCanStatusHwError = 0x04;   // Hardware Error
+    public const UInt32 dwJetCanStatusHwError = 0x08;   // Hardware Error
 
 
     public struct JETCANMSGDotNet

@@ -1241,6 +1241,7 @@ namespace WindowsFormsApplication1
             int rest = NumberOfErrorEntries % 64;
 
             int[] vals = new int[64];
+            bool ret = true;
 
             int i = 0;
             progressBar1.Maximum = nCountEntries;
@@ -1267,8 +1268,13 @@ namespace WindowsFormsApplication1
                         if (check == 0 && HistMode == eHistoryMode.hmNonPersistent)
                         {
                             // Exit loop there cannot be more errors to follow
-                            return true;
+                            return ret;
                         }
+                    }
+                    else
+                    {
+                        addErrorEntry(ErrorRegister + 1);
+                        ret = false;
                     }
                 }
 
@@ -1289,6 +1295,11 @@ namespace WindowsFormsApplication1
                             }
                         }
                     }
+                    else
+                    {
+                        addErrorEntry(ErrorRegister + 1);
+                        ret = false;
+                    }
                 }
             }
             else
@@ -1296,7 +1307,7 @@ namespace WindowsFormsApplication1
                 Console.WriteLine("This controller is not defined");
                 return false;
             }
-            return true;
+            return ret;
         }
 
 
@@ -1829,8 +1840,11 @@ namespace WindowsFormsApplication1
             Dlg.Controls.Add(confirmation);
             Dlg.Controls.Add(textLabel);
             Dlg.Controls.Add(inputBox);
-            Dlg.ShowDialog();
-            return inputBox.Text;
+            using (Dlg)
+            {
+                Dlg.ShowDialog();
+                return inputBox.Text;
+            }
         }
         private void btnSendMail_Click(object sender, EventArgs e)
         {
@@ -1969,33 +1983,37 @@ namespace WindowsFormsApplication1
         private void readSystemInfo(ZipArchiveEntry entry)
         {
             SystemErrorsDict.Clear();
-            StreamReader reader = new StreamReader(entry.Open());
-            while (!reader.EndOfStream)
+            using (StreamReader reader = new StreamReader(entry.Open()))
             {
-                var line = reader.ReadLine();
-                if (line.Contains("Device"))
+                while (!reader.EndOfStream)
                 {
-                    line = line.Replace("Device=", "");
-                    String[] parts = line.Split(' ');
-                    if (parts.Length > 0)
+                    var line = reader.ReadLine();
+                    if (line.Contains("Device"))
                     {
-                        textBox2.Text = parts[0];
+                        line = line.Replace("Device=", "");
+                        String[] parts = line.Split(' ');
+                        if (parts.Length > 0)
+                        {
+                            textBox2.Text = parts[0];
+                        }
+                        break;
                     }
-                    break;
                 }
             }
         }
         private void readSystemErrors(ZipArchiveEntry entry)
         {
             SystemErrorsDict.Clear();
-            StreamReader reader = new StreamReader(entry.Open());
-            while (!reader.EndOfStream)
+            using (StreamReader reader = new StreamReader(entry.Open()))
             {
-                var line = reader.ReadLine();
-                var values = line.Split(';');
-                var k = uint.Parse(values[0]);
-                var v = int.Parse(values[1]);
-                SystemErrorsDict[k] = v;
+                while (!reader.EndOfStream)
+                {
+                    var line = reader.ReadLine();
+                    var values = line.Split(';');
+                    var k = uint.Parse(values[0]);
+                    var v = int.Parse(values[1]);
+                    SystemErrorsDict[k] = v;
+                }
             }
             UpdateSystemDataTable();
         }
@@ -2003,14 +2021,16 @@ namespace WindowsFormsApplication1
         private void readEthercatInfo(ZipArchiveEntry entry)
         {
             EthercatErrorsDict.Clear();
-            StreamReader reader = new StreamReader(entry.Open());
-            while (!reader.EndOfStream)
+            using (StreamReader reader = new StreamReader(entry.Open()))
             {
-                var line = reader.ReadLine();
-                var values = line.Split(';');
-                var k = uint.Parse(values[0]);
-                var v = int.Parse(values[1]);
-                EthercatErrorsDict[k] = v;
+                while (!reader.EndOfStream)
+                {
+                    var line = reader.ReadLine();
+                    var values = line.Split(';');
+                    var k = uint.Parse(values[0]);
+                    var v = int.Parse(values[1]);
+                    EthercatErrorsDict[k] = v;
+                }
             }
             UpdateEthercatDataTable();
         }
@@ -2078,14 +2098,16 @@ namespace WindowsFormsApplication1
         {
             AdditionalKategoriesDict.Clear();
             AdditionalKategoriesDictView.Clear();
-            StreamReader reader = new StreamReader(entry.Open());
-            while (!reader.EndOfStream)
+            using (StreamReader reader = new StreamReader(entry.Open()))
             {
-                var line = reader.ReadLine();
-                var values = line.Split(';');
-                var k = uint.Parse(values[0]);
-                AdditionalKategoriesDict[k] = values[1];
+                while (!reader.EndOfStream)
+                {
+                    var line = reader.ReadLine();
+                    var values = line.Split(';');
+                    var k = uint.Parse(values[0]);
+                    AdditionalKategoriesDict[k] = values[1];
 
+                }
             }
             UpdateAdditionalData();
             GetSerialNumber(false);
@@ -2094,14 +2116,16 @@ namespace WindowsFormsApplication1
         private void readLevel2Data(ZipArchiveEntry entry)
         {
             Level2CrashRegisterDict.Clear();
-            StreamReader reader = new StreamReader(entry.Open());
-            while (!reader.EndOfStream)
+            using (StreamReader reader = new StreamReader(entry.Open()))
             {
-                var line = reader.ReadLine();
-                var values = line.Split(';');
-                var k = uint.Parse(values[0]);
-                var v = int.Parse(values[1]);
-                Level2CrashRegisterDict[k] = v;
+                while (!reader.EndOfStream)
+                {
+                    var line = reader.ReadLine();
+                    var values = line.Split(';');
+                    var k = uint.Parse(values[0]);
+                    var v = int.Parse(values[1]);
+                    Level2CrashRegisterDict[k] = v;
+                }
             }
             UpdateLevel2Data();
         }
@@ -2109,16 +2133,18 @@ namespace WindowsFormsApplication1
         private void readNetwork(ZipArchiveEntry entry)
         {
             NetworkList.Clear();
-            StreamReader reader = new StreamReader(entry.Open());
-            while (!reader.EndOfStream)
+            using (StreamReader reader = new StreamReader(entry.Open()))
             {
-                var line = reader.ReadLine();
-                var values = line.Split(';');
-                if (2 <= values.Length) 
-                { 
-                    var k = uint.Parse(values[0]);
-                    var v = values[1];
-                    NetworkList.Add(new NetworkDescription(k, v, values[2]));
+                while (!reader.EndOfStream)
+                {
+                    var line = reader.ReadLine();
+                    var values = line.Split(';');
+                    if (2 <= values.Length) 
+                    { 
+                        var k = uint.Parse(values[0]);
+                        var v = values[1];
+                        NetworkList.Add(new NetworkDescription(k, v, values[2]));
+                    }
                 }
             }
             UpdateNetworkData();
@@ -2127,9 +2153,9 @@ namespace WindowsFormsApplication1
         private void openZipArchive(String archName) 
         {
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-            using (FileStream zipFile = new FileStream(archName, FileMode.Open))
+            using (FileStream zipFile = new FileStream(archName, FileMode.Open, FileAccess.Read))
             {
-                using (var archive = new ZipArchive(zipFile, ZipArchiveMode.Update))
+                using (var archive = new ZipArchive(zipFile, ZipArchiveMode.Read))
                 {
                     foreach (var entry in archive.Entries)
                     {

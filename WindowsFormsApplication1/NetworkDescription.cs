@@ -65,17 +65,18 @@ namespace WindowsFormsApplication1
         list = init();
         return list;
       }
-      StreamReader Reader = new StreamReader(Filename);
-      while (!Reader.EndOfStream)
+      using (StreamReader Reader = new StreamReader(Filename))
       {
-        string[] tokens = Reader.ReadLine().Split(';');
-        if (tokens.Length >= 2)
+        while (!Reader.EndOfStream)
         {
-          uint reg = uint.Parse(tokens[0]);
-          list.Add(new NetworkDescription(reg, "0", tokens[1]));
+          string[] tokens = Reader.ReadLine().Split(';');
+          if (tokens.Length >= 2)
+          {
+            uint reg = uint.Parse(tokens[0]);
+            list.Add(new NetworkDescription(reg, "0", tokens[1]));
+          }
         }
       }
-      Reader.Close();
       return list;
     }
 

@@ -43,6 +43,8 @@ namespace CatchError.Tests
                 Assert.Equal(new[] { "Info.txt", "System_" + n + ".csv", "Ethercat_" + n + ".csv", "ECAT-Kategories_" + n + ".csv", "Level2CrashData_" + n + ".csv", "Miscellaneous_" + n + ".csv" },
                     zip.Entries.Select(e => e.Name));
             }
+            DateTime saved = new DateTime(2020, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            File.SetLastWriteTimeUtc(name + ".zip", saved);
             using (var ui = new Ui())
             {
                 Ui.Answer("Open", name + ".zip");
@@ -54,6 +56,7 @@ namespace CatchError.Tests
                 }
                 Assert.Contains("Working counter error, group 1", ui.Get<TextBox>("EtherCatInfoCtrl").Text);
             }
+            Assert.Equal(saved, File.GetLastWriteTimeUtc(name + ".zip"));
         }
 
         [Fact]
@@ -150,6 +153,7 @@ namespace CatchError.Tests
                 var note = Ui.Answer("Ok");
                 ui.Click("btnSendMail");
                 Assert.Equal("Zusatzinformationen", note.Caption);
+                Assert.True(note.Form.IsDisposed);
                 log = ui.Log;
             }
             string mail = Directory.GetDirectories(outbox).Except(before).Single();
@@ -252,6 +256,9 @@ namespace CatchError.Tests
                     Assert.Contains("Network Register 104150 - 104151, successfully read", ui.Log);
                     Assert.Contains("Network Register 104160 - 104160, successfully read", ui.Log);
                 }
+                File.WriteAllText(csv, "packets in;104150\n");
+                Assert.Throws<FormatException>(() => WindowsFormsApplication1.NetworkDescription.init(csv));
+                File.WriteAllText(csv, "104150;packets in\n");
             }
             finally
             {

@@ -136,6 +136,7 @@ namespace CatchError.Tests
                     }
                     timer.Dispose();
                     dialog.Caption = f.Text;
+                    dialog.Form = f;
                     if (b == null)
                     {
                         f.Close();
@@ -156,6 +157,7 @@ namespace CatchError.Tests
         public class Dialog
         {
             public string Caption;
+            public Form Form;
         }
 
         static Button FindButton(Control parent, string text)
